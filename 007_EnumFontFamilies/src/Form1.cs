@@ -1,0 +1,67 @@
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Drawing.Text;
+
+namespace EnumFontFamilies
+{
+    public partial class Form1 : Form
+    {
+        static void Main() { Application.Run(new Form1()); }
+
+        public Form1()
+        {
+            components = null;
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null)) components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// AutoScrollMinSize is fixed, so fonts drawn past 500 pixels cannot be scrolled to.
+        /// </summary>
+        void InitializeComponent()
+        {
+            components = new Container();
+            Size = new Size(300, 300);
+            Text = "EnumFontFamilies";
+            BackColor = Color.White;
+            AutoScrollMinSize = new Size(200, 500);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            int y = margin;
+            Point pt;
+            InstalledFontCollection FontList = 
+                new InstalledFontCollection();
+            FontFamily[] Families = FontList.Families;
+
+            // Drawing is in document coordinates; shifting by AutoScrollPosition (negative once
+            // scrolled) keeps lines fixed to the content as the view scrolls.
+            e.Graphics.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
+
+            foreach(FontFamily ff in Families)
+            {
+                // Font(name, 10) uses the regular style, which would fail for families lacking it.
+                if(ff.IsStyleAvailable(FontStyle.Regular))
+                {
+                    Font font = new Font(ff.Name, 10);
+                    pt = new Point(margin, y);
+
+                    // Rows are spaced by each font's own line height, so tall fonts never overlap
+                    // the next line.
+                    y += font.Height;
+
+                    e.Graphics.DrawString(ff.Name, font, Brushes.Black, pt);
+                    font.Dispose();
+                }
+            }
+            base.OnPaint(e);
+        }
+    }
+}
