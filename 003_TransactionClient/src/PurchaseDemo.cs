@@ -1,4 +1,4 @@
-using OrderTransaction;
+using OrderTransaction2;
 using System;
 
 namespace TransactionClient

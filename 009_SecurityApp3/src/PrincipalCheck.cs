@@ -24,10 +24,11 @@ namespace SecurityApp3
         }
 
         /// <summary>
-        /// Output is only printed text and states group membership without checking it.
+        /// Demands the local Users role of the current principal before stating the membership.
         /// </summary>
         static void ShowMessage()
         {
+            new System.Security.Permissions.PrincipalPermission(null, @"BUILTIN\Users").Demand();
             Console.WriteLine("現在のプリンシパルはローカルにログインされました");
             Console.WriteLine("（ローカル Users グループのメンバーです）。");
         }
