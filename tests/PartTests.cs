@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Text;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -59,10 +60,18 @@ public class PartTests
         Assert.Contains("サイズ = {Width=50, Height=50}", output);
     }
 
+    // The scroll height follows the drawn list, a font's line a family, so no name lies past it.
     [Fact]
     public void EnumFontFamiliesPaintsInstalledFonts()
     {
-        Assert.True(Paints(new EnumFontFamilies.Form1()));
+        var form = new EnumFontFamilies.Form1();
+        Assert.True(Paints(form));
+        int height = 20;
+        foreach (FontFamily family in new InstalledFontCollection().Families)
+            if (family.IsStyleAvailable(FontStyle.Regular))
+                using (var font = new Font(family.Name, 10))
+                    height += font.Height;
+        Assert.Equal(height, form.AutoScrollMinSize.Height);
     }
 
     [Fact]

@@ -22,7 +22,7 @@ namespace EnumFontFamilies
         }
 
         /// <summary>
-        /// AutoScrollMinSize is fixed, so fonts drawn past 500 pixels cannot be scrolled to.
+        /// AutoScrollMinSize starts 500 pixels high; OnPaint sets its height to the drawn list.
         /// </summary>
         void InitializeComponent()
         {
@@ -61,6 +61,8 @@ namespace EnumFontFamilies
                     font.Dispose();
                 }
             }
+            FontList.Dispose();
+            AutoScrollMinSize = new Size(200, y + margin);
             base.OnPaint(e);
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.EnterpriseServices;
 using System.Data.SqlClient;
+using System.Configuration;
 
 namespace OrderTransaction2
 {
@@ -49,30 +50,42 @@ namespace OrderTransaction2
 
         public void ReduceStock(int ProductID, int amount)
         {
-            string connectionString = "server=(local);uid=sa;pwd=;database=Northwind";
+            string connectionString = ConfigurationManager.ConnectionStrings["Northwind"].ConnectionString;
             SqlConnection oConnection = new SqlConnection(connectionString);
             string sUpdate = "UPDATE Products SET UnitsInStock = " +
             "UnitsInStock - @amount WHERE ProductID = @ProductID";
             oConnection.Open();
-            SqlCommand oCommand = new SqlCommand(sUpdate, oConnection);
-            oCommand.Parameters.AddWithValue("@amount", amount);
-            oCommand.Parameters.AddWithValue("@ProductID", ProductID);
-            oCommand.ExecuteNonQuery();
-            oConnection.Close();
+            try
+            {
+                SqlCommand oCommand = new SqlCommand(sUpdate, oConnection);
+                oCommand.Parameters.AddWithValue("@amount", amount);
+                oCommand.Parameters.AddWithValue("@ProductID", ProductID);
+                oCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                oConnection.Close();
+            }
         }
 
         public void IncreaseUnits(int ProductID, int amount)
         {
-            string connectionString = "server=(local);uid=sa;pwd=;database=Northwind";
+            string connectionString = ConfigurationManager.ConnectionStrings["Northwind"].ConnectionString;
             SqlConnection oConnection = new SqlConnection(connectionString);
             string sUpdate = "UPDATE Products SET UnitsOnOrder = " +
             "UnitsOnOrder + @amount WHERE ProductID = @ProductID";
             oConnection.Open();
-            SqlCommand oCommand = new SqlCommand(sUpdate, oConnection);
-            oCommand.Parameters.AddWithValue("@amount", amount);
-            oCommand.Parameters.AddWithValue("@ProductID", ProductID);
-            oCommand.ExecuteNonQuery();
-            oConnection.Close();
+            try
+            {
+                SqlCommand oCommand = new SqlCommand(sUpdate, oConnection);
+                oCommand.Parameters.AddWithValue("@amount", amount);
+                oCommand.Parameters.AddWithValue("@ProductID", ProductID);
+                oCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                oConnection.Close();
+            }
         }
 
         public void Restore()

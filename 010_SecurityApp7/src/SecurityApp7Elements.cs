@@ -50,6 +50,9 @@ namespace SecurityApp7
                 // Removes the Assert right after the open, so later calls in this frame are again
                 // checked against callers.
                 CodeAccessPermission.RevertAssert();
+                StreamWriter sw = new StreamWriter(fs);
+                sw.WriteLine(value);
+                sw.Close();
                 System.Console.WriteLine("監査ファイルにデータを書き込みました。");
             }
             catch

@@ -46,6 +46,9 @@ namespace Simple_Text
 			// only the first lines of this sentence show.
 			g.DrawString("This is a groovy string with some very long text that will never fit in the box",fontTimes,brushBlue,new Rectangle(new Point(10,40),new Size(100,40)));
 			g.DrawString("This is a groovy string",fontCourier,brushBlack,new Point(10,100));
+			fontHaettenschweiler.Dispose();
+			fontTimes.Dispose();
+			fontCourier.Dispose();
 
 			// Calling base last raises Paint after this drawing, so handlers draw on top.
 			base.OnPaint(e);
