@@ -60,7 +60,8 @@ public class PartTests
         Assert.Contains("サイズ = {Width=50, Height=50}", output);
     }
 
-    // The scroll height follows the drawn list, a font's line a family, so no name lies past it.
+    // The scroll height is the drawn list, a font's line a family and a margin above and below it,
+    // so no name lies past the scroll range.
     [Fact]
     public void EnumFontFamiliesPaintsInstalledFonts()
     {
