@@ -39,13 +39,12 @@ namespace EnumFontFamilies
             Point pt;
             InstalledFontCollection FontList = 
                 new InstalledFontCollection();
-            FontFamily[] Families = FontList.Families;
 
             // Drawing is in document coordinates; shifting by AutoScrollPosition (negative once
             // scrolled) keeps lines fixed to the content as the view scrolls.
             e.Graphics.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
 
-            foreach(FontFamily ff in Families)
+            foreach(FontFamily ff in FontList.Families)
             {
                 // Font(name, 10) uses the regular style, which would fail for families lacking it.
                 if(ff.IsStyleAvailable(FontStyle.Regular))
