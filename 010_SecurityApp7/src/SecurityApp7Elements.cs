@@ -9,8 +9,7 @@ namespace SecurityApp7
         static void Main(string[] args)
         {
 
-            FileIOPermission ip;
-            ip = new FileIOPermission(FileIOPermissionAccess.Write,
+            FileIOPermission ip = new FileIOPermission(FileIOPermissionAccess.Write,
                 "c:\\audit.txt");
 
 
@@ -36,10 +35,9 @@ namespace SecurityApp7
             try
             {
                 //  c:\audit.txtへの書き込み権限を表すPermissionオブジェクトを作成
-                FileIOPermission ip;
-                ip = new FileIOPermission(FileIOPermissionAccess.Write,
+                FileIOPermission ip = new FileIOPermission(FileIOPermissionAccess.Write,
                     "c:\\audit.txt");
-                // Assert stops the stack walk at this frame, so the Deny set in Main's caller
+                // Assert stops the stack walk at this frame, so the Deny set in Main's
                 // frame is not reached when FileStream demands write access; this only succeeds if
                 // this assembly itself holds the permission.
                 ip.Assert();
